@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Ghost : MonoBehaviour {
+	public void Show() {
+		gameObject.SetActive(true);
+	}
+}
