@@ -72,6 +72,8 @@ public class UvAnimator : MonoBehaviour
 
 			yield return new WaitForSeconds (1f / animation.Fps);
 		} while (animation.Loop || use > 0);
+
+		_currentAnimationName = null;
 	}
 
 	private void LateUpdate ()

@@ -25,9 +25,9 @@ public class ProgramTests
 	[Fact]
 	public void HeroPicksRowAndPlaysAnimations()
 	{
-		Assert.Contains("(1, 1, 1) (0, 0.5) (0.25, 0.25) 0", Run("dir 1 1\ndir 0 0"));
 		Assert.Contains("(1, 1, 1) (0.5, 0.75) ", Run("dir 0 -1\nanim Walk", 6));
-		Assert.Contains("(1, 1, 1) (0.5, 0) ", Run("anim Attack", 25));
+		Assert.Contains("(1, 1, 1) (0.5, 0.5) ", Run("dir 1 1\ndir 0 0\nanim Attack", 25));
+		Assert.Contains("(1, 1, 1) (0, 0) ", Run("anim Attack" + new string('\n', 34) + "anim Attack"));
 		Assert.Contains("(1, 1, 1) (0, 0) (0.25, 0.25) 0", Run("anim Nope"));
 		Assert.Equal("Cannot find animation 'Nope'\n", errors.ToString());
 	}
