@@ -57,7 +57,7 @@ public class UvAnimator : MonoBehaviour
 
 	private System.Collections.IEnumerator PlayAnimation (UvAnimation animation)
 	{
-		int use = 0;
+		int frame = 0;
 
 		_currentAnimationName = animation.Name;
 
@@ -67,11 +67,11 @@ public class UvAnimator : MonoBehaviour
 			animation.Fps = 1;
 
 		do {
-			_offset.x = animation.Offsets [use];
-			use = (use + 1) % animation.Offsets.Length;
+			_offset.x = animation.Offsets [frame];
+			frame = (frame + 1) % animation.Offsets.Length;
 
 			yield return new WaitForSeconds (1f / animation.Fps);
-		} while (animation.Loop || use > 0);
+		} while (animation.Loop || frame > 0);
 
 		_currentAnimationName = null;
 	}
